@@ -5,6 +5,14 @@ using UnityEngine;
 [Serializable]
 public partial class SG_preview : MonoBehaviour
 {
+	public GameObject target;
+	public AnimationClip[] pumplist;
+	public int pumpnumber;
+	public bool drawed;
+	public bool playerview;
+	public bool zoomIn;
+	public bool zoomStart;
+	public bool unZoom;
 	
 	/// <summary>
 	/// Starts drawn, in first-person view, with the next aim press aiming in.

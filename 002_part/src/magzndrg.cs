@@ -6,7 +6,7 @@ public class magzndrg : MonoBehaviour {
     public Vector3 currPosition;
     public bool c;
 
-    public ForTrigger FTG;
+    public TouchesStart FTG;
 
     private Vector3 screenPoint;
     private Vector3 offset;
