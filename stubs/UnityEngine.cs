@@ -188,8 +188,8 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit
             {
-                collider = Application.scene.Where(g => g.activeSelf).Select(g => g.GetComponent<Collider>())
-                    .Where(c => c != null && c.Hit(ray) >= 0 && c.Hit(ray) <= maxDistance).OrderBy(c => c.Hit(ray)).FirstOrDefault()
+                collider = Application.scene.Where(g => g.activeSelf).Select(g => g.GetComponent<Collider>()).Where(c => c != null)
+                    .Select(c => (c, t: c.Hit(ray))).Where(h => h.t >= 0 && h.t <= maxDistance).OrderBy(h => h.t).FirstOrDefault().c
             };
             return hitInfo.collider != null;
         }
