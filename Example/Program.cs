@@ -20,7 +20,10 @@ public static class Program
             Vector3 At(int i) => new Vector3(float.Parse(w[i], CultureInfo.InvariantCulture), float.Parse(w[i + 1], CultureInfo.InvariantCulture), 0);
             switch (w[0])
             {
-                case "touch": Frame(() => Input.touches = new[] { new Touch { position = At(1) } }); break;
+                case "touch":
+                    for (var n = w.Length > 3 ? int.Parse(w[3]) : 1; n > 0; n--) Frame(() => Input.touches = new[] { new Touch { position = At(1) } });
+                    Frame(() => { });
+                    break;
                 case "click": Frame(() => { Input.mousePosition = At(1); Input.mouseButton = true; }); break;
                 case "key": Frame(() => Input.key = Enum.Parse<KeyCode>(w[1])); break;
                 case "frames": for (var n = int.Parse(w[1]); n > 0; n--) Frame(() => { }); break;

@@ -30,7 +30,8 @@ public class GameTests
     [Fact]
     public void Gun_FiresSevenShotsThenClicksForReload()
     {
-        var o = Play("finalGun", new[] { MagIn, Slide }.Concat(Enumerable.Repeat(Trigger, 8)).ToArray());
+        // Each press is held for three frames: it still fires, or clicks, once.
+        var o = Play("finalGun", new[] { MagIn, Slide }.Concat(Enumerable.Repeat(Trigger + " 3", 8)).ToArray());
         var shots = Enumerable.Repeat(Said("gun: ", "Play G&T|PlayOneShot fire"), 7).SelectMany(s => s);
         Assert.Equal(Said("gun: ", "PlayOneShot click").Concat(shots).Concat(Said("gun: ", "PlayOneShot click|PlayOneShot click")), Lines(o, "^gun:"));
         Assert.Equal(Said("reload: SetActive ", "False|True|False|True|True"), Lines(o, "^reload:"));

@@ -65,7 +65,7 @@ public class TouchesStart : MonoBehaviour {
 
             {
                 Debug.Log("aa");
-                if (hit.collider.name == "TrigrButton")
+                if (hit.collider.name == "TrigrButton" && !tig)
 
                 {
                     Debug.Log("vbbb");
@@ -90,7 +90,7 @@ public class TouchesStart : MonoBehaviour {
                     }
 
 
-                    tig = false;
+                    tig = true;
 
                     if (a == 7)
                     {
@@ -102,6 +102,7 @@ public class TouchesStart : MonoBehaviour {
               
             }
         }
+        else tig = false;
     }
 
 }

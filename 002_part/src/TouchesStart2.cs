@@ -62,7 +62,7 @@ public class TouchesStart2 : MonoBehaviour {
 
                 RaycastHit hit;
 
-                if (Physics.Raycast(ray, out hit, 100) && hit.collider.name=="TrigrButton")
+                if (Physics.Raycast(ray, out hit, 100) && hit.collider.name=="TrigrButton" && !tig)
 
                 {
 
@@ -84,7 +84,7 @@ public class TouchesStart2 : MonoBehaviour {
                     }
 
 
-                    tig = false;
+                    tig = true;
 
                    
 
@@ -97,6 +97,7 @@ public class TouchesStart2 : MonoBehaviour {
                     }
                 }
         }
+        else tig = false;
 
     }
 }
