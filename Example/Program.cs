@@ -93,7 +93,7 @@ public static class Program
         touches.reload = Put("reload");
         Put("TrigrButton", 1100, 200, true);
         var magazine = Put("magazine", 640, 100, true);
-        var drag = magazine.AddComponent<magzndrg>();
+        var drag = magazine.AddComponent<MagazineDrag>();
         drag.maxposition = 300;
         drag.FTG = touches;
         touches.mag = magazine.AddComponent<Animator>();

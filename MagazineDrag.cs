@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class magzndrg : MonoBehaviour {
+public class MagazineDrag : MonoBehaviour {
 
     public float maxposition;
     public Vector3 currPosition;
