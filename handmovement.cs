@@ -3,7 +3,7 @@ using UnityEngine;
 public class handmovement : MonoBehaviour {
 
     public Animator hand;
-    int a;
+    int step;
     // Use this for initialization
     void Start () {
 
@@ -17,19 +17,19 @@ public class handmovement : MonoBehaviour {
 
     public void ForHand()
     {
-          a++;
-        if (a == 1)
+          step++;
+        if (step == 1)
         {
             hand.Play("forMag");
         }
-        if (a == 2)
+        if (step == 2)
         {
             hand.Play("forLoder");
         }
-        if (a == 3)
+        if (step == 3)
         {
             hand.Play("forTrig");
-            a = 0;
+            step = 0;
         }
        
     }
