@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine;
 
 [Serializable]
-public partial class SG_preview : MonoBehaviour
+public class SG_preview : MonoBehaviour
 {
 	public GameObject target;
 	public AnimationClip[] pumplist;
@@ -31,7 +31,7 @@ public partial class SG_preview : MonoBehaviour
 		yield return new WaitForSeconds(0.3f); 
 		// Alternates between the first two pumplist clips, because pumpnumber wraps back to 0 at
 		// 2.
-		target.GetComponent<Animation>().Play(((UnityEngine.Object)pumplist[pumpnumber]).name); 
+		target.GetComponent<Animation>().Play(pumplist[pumpnumber].name); 
 		pumpnumber++; 
 		if ( pumpnumber == 2 )
 		{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Utils : object
+public class Utils
 {
     public static float getX(float valX)
     {
